@@ -149,9 +149,7 @@ namespace WelreNex.Cert.Sender
         #region Implementation of IApplicationRunner
         public IEnumerable<OutputFileInfo> Run()
         {
-            // Sends the file name to the same check as the thumbprint variant. The output keeps
-            // its own section name.
-            CertificateValidationResponse response = CertUi.IsValidCertificateByThumbprint(m_configuration.FileName);
+            CertificateValidationResponse response = CertUi.IsValidCertificateByFileName(m_configuration.FileName);
 
             var mainContent = new StringBuilder()
                 .AppendLine("[CertificateValidByFileNameResult]")

@@ -37,10 +37,9 @@ namespace WelreNex.Cert.Sender
                     continue;
                 }
 
-                // Splits at every '=', and only the text before the first and between the first
-                // and second is kept. A line without '=' throws, and a repeated key throws
-                // ArgumentException from Add.
-                string[] splitKeyValue = keyValue.Split('=');
+                // Splits at the first '=' only, so "A=b=c" gives key "A" and value "b=c". A line
+                // without '=' throws, and a repeated key throws ArgumentException from Add.
+                string[] splitKeyValue = keyValue.Split(new[] { '=' }, 2);
                 pairs.Add(splitKeyValue[0], splitKeyValue[1]);
             }
 

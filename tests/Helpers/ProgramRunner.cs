@@ -14,7 +14,14 @@ namespace WelreNex.Tests.Helpers
     {
         public static string ExePath(string exeName) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
 
-        public static int Run(string exeName, string workingFolder, params string[] args)
+        public static int Run(string exeName, string workingFolder, params string[] args) => Run(exeName, workingFolder, false, args);
+
+        /// <summary>
+        /// Like Run, and presses Enter (xdotool) while the program runs, to confirm its message boxes.
+        /// </summary>
+        public static int RunConfirmingWindows(string exeName, string workingFolder, params string[] args) => Run(exeName, workingFolder, true, args);
+
+        private static int Run(string exeName, string workingFolder, bool confirmWindows, string[] args)
         {
             var info = new ProcessStartInfo("mono", "\"" + ExePath(exeName) + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
             {
@@ -24,7 +31,11 @@ namespace WelreNex.Tests.Helpers
             info.EnvironmentVariables["LANG"] = "cs_CZ.UTF-8";
             using (var process = Process.Start(info))
             {
-                Assert.True(process.WaitForExit(120000), exeName + " did not end");
+                for (int i = 0; !process.WaitForExit(1000); i++)
+                {
+                    Assert.True(i < 120, exeName + " did not end");
+                    if (confirmWindows) Process.Start("xdotool", "key Return")?.WaitForExit();
+                }
                 return process.ExitCode;
             }
         }

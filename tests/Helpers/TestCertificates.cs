@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace WelreNex.Tests.Helpers
+{
+    /// <summary>
+    /// The test certificates of tests/data, put into Mono's CurrentUser My store with certmgr.
+    /// </summary>
+    internal static class TestCertificates
+    {
+        public const string VALID = "66AC908443BCCF2FE340EF1BA9963F49B6954ECD";
+        public const string EXPIRED = "A9ADEDBD3835953581891E6DCE0F8182BAEF88A5";
+        public const string CSSZ = "8474A0E561F6C923017F39266788B64B872DDFCE";
+
+        private static bool s_installed;
+
+        public static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+
+        public static string StandInData => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin");
+
+        public static void Install()
+        {
+            Environment.SetEnvironmentVariable("WELRENEX_STANDIN", StandInData);
+            if (s_installed) return;
+            foreach (string name in new[] { "test", "expired" })
+            {
+                Certmgr("-add -c My \"" + Data(name + ".cer") + "\"");
+                Certmgr("-importKey -c -p test My \"" + Data(name + ".pfx") + "\"");
+            }
+            s_installed = true;
+        }
+
+        private static void Certmgr(string arguments)
+        {
+            var info = new ProcessStartInfo("certmgr", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = Process.Start(info))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+        }
+    }
+}
