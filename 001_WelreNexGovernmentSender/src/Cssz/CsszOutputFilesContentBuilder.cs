@@ -64,15 +64,15 @@ namespace WelreNex.Government.Sender.Cssz
 
         private void FillStateDetailShort()
         {
-            // The short and full detail files are always written under fixed names, even when the
-            // state texts are empty.
-            var outputInfo = new OutputFileInfo(Const.FILE_DETAIL_SHORT, m_csszResponse.StateDetailShort);
+            // The short and full detail files are always written beside the output file, even when
+            // the state texts are empty.
+            var outputInfo = new OutputFileInfo(SenderHelper.BuildShortDetailsFileName(m_outputFileName), m_csszResponse.StateDetailShort);
             m_outputFiles.Add(outputInfo);
         }
 
         private void FillStateDetailFull()
         {
-            var outputInfo = new OutputFileInfo(Const.FILE_DETAIL_FULL, m_csszResponse.StateDetailFull);
+            var outputInfo = new OutputFileInfo(SenderHelper.BuildFullDetailsFileName(m_outputFileName), m_csszResponse.StateDetailFull);
             m_outputFiles.Add(outputInfo);
         }
 

@@ -119,17 +119,23 @@ namespace WelreNex.Government.Sender.Cssz
             string orientationNumber = string.IsNullOrEmpty(data.AdresaCisloOrientacni) ? string.Empty : "/" + data.AdresaCisloOrientacni;
             string adresa = (data.AdresaUlice + " " + data.AdresaCisloPopisne + orientationNumber).Trim();
 
-            adresa += string.IsNullOrEmpty(adresa) ? (data.AdresaPsc + " " + data.AdresaObec).Trim() : (", " + data.AdresaPsc + " " + data.AdresaObec).Trim();
-
-            // When the state code is null, the string concatenation still yields ", ", which Trim
-            // turns into ","; only the empty-address branch guards against null.
-            adresa += string.IsNullOrEmpty(adresa) ? (data.AdresaKodStatu ?? "").Trim() : (", " + data.AdresaKodStatu).Trim();
-
-            // The addendum is appended after ", " whenever an address exists, even if the addendum
-            // is empty.
-            adresa += !string.IsNullOrEmpty(adresa) ? ", " + data.AdresaDodatek : data.AdresaDodatek ?? "";
+            adresa = AppendAdresaPart(adresa, (data.AdresaPsc + " " + data.AdresaObec).Trim());
+            adresa = AppendAdresaPart(adresa, (data.AdresaKodStatu ?? "").Trim());
+            adresa = AppendAdresaPart(adresa, data.AdresaDodatek);
 
             return adresa;
+        }
+
+        /// <summary>
+        /// Appends a part after ", " only when it has text, and without the separator to an empty
+        /// address.
+        /// </summary>
+        private static string AppendAdresaPart(string adresa, string part)
+        {
+            if (string.IsNullOrEmpty(part))
+                return adresa;
+
+            return string.IsNullOrEmpty(adresa) ? part : adresa + ", " + part;
         }
 
         private string BuildVychazkaDatumForStereo(CsszENeschopenkaData data)
