@@ -19,6 +19,23 @@ namespace WelreNex.Tests.Helpers
 
         public static string StandInData => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin");
 
+        /// <summary>
+        /// Points WELRENEX_STANDIN at a fresh copy of the sample stand-in data (servers keep
+        /// submissions there) and answers its path.
+        /// </summary>
+        public static string UseStandInCopy()
+        {
+            string copy = ProgramRunner.NewFolder();
+            foreach (string file in Directory.GetFiles(StandInData, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, file.Substring(StandInData.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            Environment.SetEnvironmentVariable("WELRENEX_STANDIN", copy);
+            return copy;
+        }
+
         public static void Install()
         {
             Environment.SetEnvironmentVariable("WELRENEX_STANDIN", StandInData);
