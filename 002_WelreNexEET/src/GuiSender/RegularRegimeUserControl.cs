@@ -8,6 +8,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
 using WelreNex.EET.GuiSender.Properties;
+using WelreNex.EET.WpfGuiSender.Extensions;
+using WelreNex.EET.WpfGuiSender.Model;
 
 namespace WelreNex.EET.GuiSender
 {
@@ -49,6 +51,21 @@ namespace WelreNex.EET.GuiSender
         internal void FocusMainControl()
         {
             btnNew.Focus();
+        }
+
+        /// <summary>
+        /// Shows a request read from a file; Send then sends it as it is.
+        /// </summary>
+        internal void LoadRequest(EetServiceSendRequest request)
+        {
+            m_request = request;
+            tbAmount.Text = request.CelkTrzba.ToSoapAmountString();
+            tbReceiptNumber.Text = request.PoradCis;
+        }
+
+        internal void PressSend()
+        {
+            btnSend.PerformClick();
         }
 
         private void lbTotalAmount_DoubleClick(object sender, EventArgs e)
@@ -457,7 +474,7 @@ namespace WelreNex.EET.GuiSender
             // The name is made safe before the folder is joined. Otherwise the directory
             // separators would also be turned into underscores.
             saveFileName = Path.Combine(savePath, saveFileName);
-            var data = EetDataBuilder.BuildForFik(request, response);
+            var data = EetDataBuilder.BuildForFik(request, response, request.PoradCis);
             // The files are appended to, not overwritten, so two saves of the same number within
             // one second go into one file. The .eet file is always written. The .fik file is
             // written only when a FIK came back, and the .err file only when there is a full

@@ -1,3 +1,4 @@
+using WelreNex.EET.GuiSender;
 using WelreNex.EET.WpfGuiSender.Extensions;
 using System;
 using System.Collections.Generic;
@@ -12,10 +13,10 @@ namespace WelreNex.EET.WpfGuiSender.Model
     /// </summary>
     internal sealed class EetOfflineFileReader
     {
-        private readonly Preferences m_preferences;
+        private readonly EetOfflinePreferences m_preferences;
         private readonly string m_fileName;
 
-        public EetOfflineFileReader(string fileName, Preferences preferences)
+        public EetOfflineFileReader(string fileName, EetOfflinePreferences preferences)
         {
             m_fileName = fileName;
             m_preferences = preferences;
