@@ -38,23 +38,14 @@ namespace WelreNex.Gov.Cssz
 
         public CsszServiceResponse SendPoll(CsszServicePollRequest request)
         {
-            Submission submission = Find(request.CorrelationId);
-            if (submission == null)
-            {
-                return Error(request.CorrelationId, $"Podání s CorrelationId {request.CorrelationId} nebylo nalezeno.");
-            }
-
-            CsszServiceResponse response = Answer(submission, "Zpracováno", CsszState.Processed, "Podání bylo zpracováno.");
-            response.XmlDocument = GovTalk(submission.ClassName, "response", submission.CorrelationId, "utf-8",
-                $"<Potvrzeni VarSymbol=\"{SecurityElement.Escape(submission.VariableSymbol)}\" Prijato=\"{submission.SubmittedAt:yyyy-MM-ddTHH:mm:ss}\">Podání bylo zpracováno.</Potvrzeni>");
-            return response;
+            return Poll(request.CorrelationId, Find(request.CorrelationId));
         }
 
         public CsszServiceENeschopenkaResponse SendENeschopenkaPoll(CsszServicePollRequest request)
         {
-            CsszServiceResponse response = SendPoll(request);
             Submission submission = Find(request.CorrelationId);
-            if (submission?.DecryptionCertThumbprint == null || response.InternalState == CsszState.Error)
+            CsszServiceResponse response = Poll(request.CorrelationId, submission);
+            if (submission?.DecryptionCertThumbprint == null)
             {
                 return new CsszServiceENeschopenkaResponse { Response = response, Data = new List<CsszENeschopenkaData>() };
             }
@@ -65,6 +56,22 @@ namespace WelreNex.Gov.Cssz
                 .ToList();
             response.StateDetailShort = $"Počet notifikací: {data.Count}.";
             return new CsszServiceENeschopenkaResponse { Response = response, Data = data };
+        }
+
+        /// <summary>
+        /// The state of a kept submission; the gateway's error answer when there is none.
+        /// </summary>
+        private static CsszServiceResponse Poll(string correlationId, Submission submission)
+        {
+            if (submission == null)
+            {
+                return Error(correlationId, $"Podání s CorrelationId {correlationId} nebylo nalezeno.");
+            }
+
+            CsszServiceResponse response = Answer(submission, "Zpracováno", CsszState.Processed, "Podání bylo zpracováno.");
+            response.XmlDocument = GovTalk(submission.ClassName, "response", submission.CorrelationId, "utf-8",
+                $"<Potvrzeni VarSymbol=\"{SecurityElement.Escape(submission.VariableSymbol)}\" Prijato=\"{submission.SubmittedAt:yyyy-MM-ddTHH:mm:ss}\">Podání bylo zpracováno.</Potvrzeni>");
+            return response;
         }
 
         private CsszServiceResponse Submit(CsszServiceSubmitRequest request, string document, Submission submission)
