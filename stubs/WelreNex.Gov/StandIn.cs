@@ -37,8 +37,6 @@ namespace WelreNex.Gov
             }
         }
 
-        public static X509Certificate2 PersonalCertificate(string thumbprint) => WelreNex.Cert.CertFinder.FindByThumbprint(thumbprint);
-
         public static string Name(X509Certificate2 certificate) => certificate?.GetNameInfo(X509NameType.SimpleName, false);
     }
 }

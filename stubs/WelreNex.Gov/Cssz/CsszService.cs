@@ -8,6 +8,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Xml.Serialization;
+using WelreNex.Cert;
 
 namespace WelreNex.Gov.Cssz
 {
@@ -28,7 +29,7 @@ namespace WelreNex.Gov.Cssz
         public CsszServiceResponse SendENeschopenkaSubmit(CsszServiceENeschopenkaRequest request)
         {
             string document = $"<ZadostDZDPN DatumOd=\"{request.DateFrom:yyyy-MM-dd}\" DatumDo=\"{request.DateTo:yyyy-MM-dd}\" />";
-            X509Certificate2 decryption = StandIn.PersonalCertificate(request.EncryptionCertificateThumbprint);
+            X509Certificate2 decryption = CertFinder.FindByThumbprint(request.EncryptionCertificateThumbprint);
             if (decryption == null)
             {
                 return Error(null, $"Certifikát pro dešifrování notifikací {request.EncryptionCertificateThumbprint} nebyl nalezen.");
@@ -76,7 +77,7 @@ namespace WelreNex.Gov.Cssz
 
         private CsszServiceResponse Submit(CsszServiceSubmitRequest request, string document, Submission submission)
         {
-            X509Certificate2 signCertificate = StandIn.PersonalCertificate(request.SignCertificateThumbprint);
+            X509Certificate2 signCertificate = CertFinder.FindByThumbprint(request.SignCertificateThumbprint);
             if (signCertificate == null)
             {
                 return Error(null, $"Podpisový certifikát {request.SignCertificateThumbprint} nebyl nalezen.");

@@ -11,6 +11,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
+using WelreNex.Cert;
 
 namespace WelreNex.Gov.Epo
 {
@@ -58,7 +59,7 @@ namespace WelreNex.Gov.Epo
         /// </summary>
         public EpoServiceResponse Submit(EpoServiceSubmitRequest request)
         {
-            X509Certificate2 certificate = StandIn.PersonalCertificate(request.SignCertificateThumbprint);
+            X509Certificate2 certificate = CertFinder.FindByThumbprint(request.SignCertificateThumbprint);
             if (certificate == null || !certificate.HasPrivateKey)
             {
                 return Error($"Podpisový certifikát {request.SignCertificateThumbprint} s privátním klíčem nebyl nalezen.");
