@@ -18,7 +18,8 @@ namespace WelreNex.Tests
         [InlineData(1, 378389, "45\njiny system\n")]
         [InlineData(null, 528040, "45\njiny system\n")]
         [InlineData(null, 378388, "jiny system\n")]
-        public void WritesFrameworkLevelFromRegistry(int? install35, int? release4, string expected)
+        [InlineData(null, null, "0\njiny system\n", true)]
+        public void WritesFrameworkLevelFromRegistry(int? install35, int? release4, string expected, bool keysWithoutValues = false)
         {
             object oldInstall = Read(V35, "Install"), oldRelease = Read(V4, "Release");
             bool hadSetupKey = Registry.LocalMachine.OpenSubKey(Setup) != null;
@@ -26,6 +27,11 @@ namespace WelreNex.Tests
             {
                 Write(V35, "Install", install35);
                 Write(V4, "Release", release4);
+                if (keysWithoutValues)
+                {
+                    Registry.LocalMachine.CreateSubKey(V35).Close();
+                    Registry.LocalMachine.CreateSubKey(V4).Close();
+                }
                 string folder = ProgramRunner.NewFolder();
 
                 Assert.Equal(0, ProgramRunner.Run("TESTConsoleApplication.exe", folder));

@@ -7,8 +7,8 @@ namespace TESTConsoleApplication
     class Program
     {
         /// <summary>
-        /// These stay 0 when a registry key is absent, and the checks below read 0 as not
-        /// installed.
+        /// These stay 0 when a registry key or its value is absent, and the checks below read 0 as
+        /// not installed.
         /// </summary>
         public static int hodnota35;
         public static int hodnota45;
@@ -28,13 +28,14 @@ namespace TESTConsoleApplication
             RegistryKey rk1 = Registry.LocalMachine.OpenSubKey(registr1);
             if (rk1 != null)
             {
-                hodnota35 = int.Parse(rk1.GetValue("Install").ToString());
+                hodnota35 = int.Parse(rk1.GetValue("Install", 0).ToString());
+                rk1.Close();
             }
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(registr2))
             {
                 if (key != null)
                 {
-                    hodnota45 = int.Parse(key.GetValue("Release").ToString());
+                    hodnota45 = int.Parse(key.GetValue("Release", 0).ToString());
                 }
             }
             // A version line is written only for these combinations. For example, 4.0 alone
