@@ -478,13 +478,13 @@ namespace WelreNex.EET.GuiSender
             // The files are appended to, not overwritten, so two saves of the same number within
             // one second go into one file. The .eet file is always written. The .fik file is
             // written only when a FIK came back, and the .err file only when there is a full
-            // detail text.
+            // detail text. With no response at all, only the .eet file is written.
             File.AppendAllText(saveFileName + ".eet", data);
-            if (!string.IsNullOrEmpty(response.Fik))
+            if (!string.IsNullOrEmpty(response?.Fik))
             {
                 File.AppendAllText(saveFileName + ".fik", request.PoradCis + ";" + response.Fik + ";" + response.Pkp + ";" + response.Bkp + ";" + response.IdMessage);
             }
-            if (!String.IsNullOrEmpty(response.DetailFull))
+            if (!String.IsNullOrEmpty(response?.DetailFull))
             {
                 const string header = @"--------------------------------------------";
                 var message = "ID: " + request.PoradCis +

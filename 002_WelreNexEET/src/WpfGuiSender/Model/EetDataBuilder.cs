@@ -7,7 +7,8 @@ namespace WelreNex.EET.WpfGuiSender.Model
         public static string BuildForFik(EetServiceSendRequest request, EetServiceResponse response, string id)
         {
             // A thumbprint returned by the service wins over the one the request was signed with.
-            var thumbprint = string.IsNullOrEmpty(response.CertThumbprint) ? request.Certificate.Thumbprint : response.CertThumbprint;
+            // With no response, the record keeps the request's thumbprint and empty codes.
+            var thumbprint = string.IsNullOrEmpty(response?.CertThumbprint) ? request.Certificate.Thumbprint : response.CertThumbprint;
             var sb = new StringBuilder();
             // Field order is the record layout read back by EetOfflineFileReader: index 1
             // thumbprint, 2 first-send flag, 25 Bkp, 26 Pkp, 27 Rezim, 28 Timeout. Reordering
@@ -38,8 +39,8 @@ namespace WelreNex.EET.WpfGuiSender.Model
                 .Append(FormatDecimal(request.PouzitZboz3)).Append(";")
                 .Append(FormatDecimal(request.UrcenoCerpZuct)).Append(";")
                 .Append(FormatDecimal(request.CerpZuct)).Append(";")
-                .Append(response.Bkp).Append(";")
-                .Append(response.Pkp).Append(";")
+                .Append(response?.Bkp).Append(";")
+                .Append(response?.Pkp).Append(";")
                 .Append(request.Rezim).Append(";")
                 .Append(request.Timeout)
                 .AppendLine();
