@@ -97,12 +97,12 @@ namespace WelreNex.EET.GuiSender
 
         private void tbAmount_TextChanged(object sender, EventArgs e)
         {
-            btnSend.Enabled = !string.IsNullOrEmpty(tbAmount.Text);
+            btnSend.Enabled = !string.IsNullOrEmpty(tbAmount.Text) && !string.IsNullOrEmpty(tbReceiptNumber.Text);
         }
 
         private void tbReceiptNumber_TextChanged(object sender, EventArgs e)
         {
-            btnSend.Enabled = !string.IsNullOrEmpty(tbReceiptNumber.Text);
+            btnSend.Enabled = !string.IsNullOrEmpty(tbAmount.Text) && !string.IsNullOrEmpty(tbReceiptNumber.Text);
         }
 
         private void btnSend_Click(object sender, EventArgs e)
