@@ -199,7 +199,7 @@ namespace WelreNex.EET.GuiSender
             var values = new Dictionary<string, string>
             {
                 {"$DIC$", m_preferences.TaxIdNumber},
-                {"$DIC_POVERUJICIHO", m_preferences.TaxIdNumberAppointingPayer},
+                {"$DIC_POVERUJICIHO$", m_preferences.TaxIdNumberAppointingPayer},
                 {"$PROVOZOVNA$", m_preferences.BusinessPermisesId.ToString()},
                 {"$POKLADNA$", m_preferences.CashRegisterId},
                 {"$POLOZKA$", tbItem.Text},
