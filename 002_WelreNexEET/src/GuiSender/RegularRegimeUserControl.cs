@@ -247,7 +247,7 @@ namespace WelreNex.EET.GuiSender
             // and wrapping are done.
             printDocument.PrintPage += (sender1, e1) => e1.Graphics.DrawString(receiptTemplate,
                 m_preferences.PrintFont,
-                new SolidBrush(Color.Black),
+                Brushes.Black,
                 new RectangleF(
                     0,
                     0,
@@ -267,6 +267,10 @@ namespace WelreNex.EET.GuiSender
                 // Wraps the printing error with a Czech message and lets it propagate to the
                 // caller.
                 throw new Exception("Chyba při tisku účtenky", exc);
+            }
+            finally
+            {
+                printDocument.Dispose();
             }
 
             // The screen resets for a new revenue whether the dialog was confirmed or cancelled.
