@@ -54,9 +54,12 @@ namespace WelreNex.EET.WpfGuiSender.Model
             SaveRevenue(m_request, m_response);
             ShowEetMessages(m_response);
 
-            // The thumbprint the service answered with is saved to disk and written back to
-            // App.Preferences, so later senders start from it.
-            m_preferences.CertThumbprint = m_response.CertThumbprint;
+            // The thumbprint the service answered with, when it gave one, is saved to disk and
+            // written back to App.Preferences, so later senders start from it.
+            if (!string.IsNullOrEmpty(m_response?.CertThumbprint))
+            {
+                m_preferences.CertThumbprint = m_response.CertThumbprint;
+            }
             var preferencesPersistor = new PreferencesPersistor();
             preferencesPersistor.Save(m_preferences);
 
@@ -198,7 +201,7 @@ namespace WelreNex.EET.WpfGuiSender.Model
 
             // A FIK means the service accepted the receipt. Accepted records are appended to day
             // files named like 2024_03_05.eet, .fik and .pol, all in the Odeslane folder.
-            if (!string.IsNullOrEmpty(response.Fik))
+            if (!string.IsNullOrEmpty(response?.Fik))
             {
                 //záznam je v pořádku, uložíme
                 var fileName = $"{DateTime.Now:yyyy_MM_dd}";
@@ -222,15 +225,15 @@ namespace WelreNex.EET.WpfGuiSender.Model
             else
             {
                 //Nebyla vrácena hodnota FIK, záznam uložíme pro případné opětovné odeslání nebo kontrolu chyby
-                var folder = string.IsNullOrEmpty(response.Bkp) || string.IsNullOrEmpty(response.Pkp) ? errorSendPath : reSendPath;
-                var fileName = string.IsNullOrEmpty(response.Bkp) || string.IsNullOrEmpty(response.Pkp) ? "EETNelzeOdeslat" : "EETNeodeslanaData";
+                var folder = string.IsNullOrEmpty(response?.Bkp) || string.IsNullOrEmpty(response.Pkp) ? errorSendPath : reSendPath;
+                var fileName = string.IsNullOrEmpty(response?.Bkp) || string.IsNullOrEmpty(response.Pkp) ? "EETNelzeOdeslat" : "EETNeodeslanaData";
                 var saveInfo = EetDataBuilder.BuildForFik(request, response, id);
 
                 File.AppendAllText(Path.Combine(folder, fileName + ".eet"), saveInfo);
 
                 //kvůli uživateli uložíme info i s chybou, kterou systém pro nás vrátil, pokud by se tedy chtěl podívat co je špatně a nechtělo se
                 //mu otevírat soubor .eet aby se v něm vyznal
-                var saveMessage = "ID: " + id + Environment.NewLine + response.DetailFull + Environment.NewLine + "--------------------------------------------";
+                var saveMessage = "ID: " + id + Environment.NewLine + response?.DetailFull + Environment.NewLine + "--------------------------------------------" + Environment.NewLine;
 
                 // A readable copy of the service's error, kept beside the .eet data. Entries are
                 // separated by a dashed line.
