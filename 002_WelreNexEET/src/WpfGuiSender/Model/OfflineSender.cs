@@ -72,9 +72,9 @@ namespace WelreNex.EET.WpfGuiSender.Model
                     var response = m_eetService.Send(offlineRequest.FikRequest);
                     var sourceData = EetDataBuilder.BuildForFik(offlineRequest.FikRequest, response, offlineRequest.Id);
 
-                    if (string.IsNullOrEmpty(response.Fik))
+                    if (string.IsNullOrEmpty(response?.Fik))
                     {
-                        LogSendError(sourceData, offlineRequest.Id, response.DetailFull);
+                        LogSendError(sourceData, offlineRequest.Id, response?.DetailFull);
                     }
                     else
                     {
@@ -97,6 +97,7 @@ namespace WelreNex.EET.WpfGuiSender.Model
                     else
                     {
                         m_successSend++;
+                        m_eetResults.AppendLine(EetDataBuilder.BuildForPkp(offlineRequest.SourceData, response));
                         // No FIK exists here, so the FIK and message id columns are left empty
                         // while the column count stays the same.
                         m_fikResults.AppendLine($"{offlineRequest.Id};;{response.Pkp};{response.Bkp};");
